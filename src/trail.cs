@@ -1,0 +1,4 @@
+using UnityEngine;
+[System.Serializable]
+public class Trail : MonoBehaviour{public  Trail(){}   public void  trail (){   animation.Play();
+  }}
