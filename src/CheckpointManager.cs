@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Collects every object tagged Check and sorts the resulting array.
+/// Collects every object tagged Check, sorted by x.
 /// </summary>
 [System.Serializable]
 public class CheckpointManager : MonoBehaviour {
@@ -12,6 +12,6 @@ public class CheckpointManager : MonoBehaviour {
 	public virtual void Start () {
 		
 		points = GameObject.FindGameObjectsWithTag("Check");
-		Array.Sort(points);
+		Array.Sort(points, (a, b) => a.transform.position.x.CompareTo(b.transform.position.x));
 	}
 }
