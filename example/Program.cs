@@ -4,9 +4,8 @@ using UnityEngine;
 
 static class Program {
 	static GameObject Make(string name, float x, float y, params Type[] types) {
-		GameObject g = new GameObject(name);
+		GameObject g = new GameObject(name, types);
 		g.transform.position = new Vector3(x, y, 0);
-		foreach (Type t in types) g.AddComponent(t);
 		return g;
 	}
 

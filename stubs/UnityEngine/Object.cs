@@ -44,9 +44,10 @@ public class GameObject : Object {
 	internal List<Component> components = new List<Component>();
 	internal bool keep;
 
-	public GameObject(string name) {
+	public GameObject(string name, params Type[] components) {
 		this.name = name;
 		transform = (Transform)AddComponent(typeof(Transform));
+		foreach (Type type in components) AddComponent(type);
 		scene.Add(this);
 	}
 
