@@ -8,7 +8,6 @@ using Xunit;
 public class GameTests {
 	public GameTests() {
 		Engine.Reset(Path.GetTempFileName());
-		Input.mousePosition = new Vector3(400, 300, 0);
 		MainMenu.menu = MainMenu.skip = MainScript.death = Plattform.planet = false;
 		MainScript.target = Vector3.zero;
 	}

@@ -33,7 +33,7 @@ public static class Engine {
 		Time.timeScale = 1;
 		Time.timeSinceLevelLoad = 0;
 		Input.Clear();
-		Input.mousePosition = Vector3.zero;
+		Input.mousePosition = new Vector3(400, 300, 0);
 		Application.next = null;
 		Application.loadedLevel = 0;
 		Application.hasQuit = false;
@@ -81,7 +81,7 @@ public static class Engine {
 
 	static void All(string method) {
 		foreach (MonoBehaviour m in Scripts())
-			if (!m.destroyed) m.Call(method, null);
+			m.Call(method, null);
 	}
 
 	internal static void Resume(Routine r) {

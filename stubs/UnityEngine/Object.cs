@@ -185,7 +185,6 @@ public class Behaviour : Component {
 }
 
 public class MonoBehaviour : Behaviour {
-	static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
 	internal bool started;
 
 	public static void print(object message) {
@@ -198,10 +197,7 @@ public class MonoBehaviour : Behaviour {
 	public void StartCoroutine_Auto(IEnumerator routine) { StartCoroutine(routine); }
 
 	internal void Call(string method, object value) {
-		string key = GetType().FullName + "." + method;
-		MethodInfo m;
-		if (!methods.TryGetValue(key, out m))
-			methods[key] = m = GetType().GetMethod(method);
+		MethodInfo m = GetType().GetMethod(method);
 		if (m == null) return;
 		try {
 			object result = m.Invoke(this, m.GetParameters().Length == 0 ? null : new object[] { value });

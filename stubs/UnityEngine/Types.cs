@@ -90,8 +90,8 @@ public class Collision {
 }
 
 [Flags]
-public enum RigidbodyConstraints { None = 0, FreezePositionX = 1, FreezePositionY = 2, FreezePositionZ = 4, FreezeRotation = 8 }
-public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+public enum RigidbodyConstraints { FreezePositionX = 1, FreezePositionY = 2, FreezePositionZ = 4, FreezeRotation = 8 }
+public enum SendMessageOptions { DontRequireReceiver }
 public enum RuntimePlatform { WindowsPlayer, IPhonePlayer, OSXWebPlayer, WindowsWebPlayer }
 
 public class Rigidbody : Component {
