@@ -75,7 +75,7 @@ public static class Engine {
 		List<MonoBehaviour> list = new List<MonoBehaviour>();
 		foreach (GameObject g in GameObject.scene)
 			foreach (Component c in g.components)
-				if (c is MonoBehaviour && !c.destroyed) list.Add((MonoBehaviour)c);
+				if (c is MonoBehaviour) list.Add((MonoBehaviour)c);
 		return list;
 	}
 
