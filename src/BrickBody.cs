@@ -17,7 +17,7 @@ public class BrickBody : MonoBehaviour{public  BrickBody(){}   public void  Star
     rigidbody.constraints=RigidbodyConstraints.FreezePositionZ;
    }
   }   public void  brick (){StartCoroutine_Auto(   death());
-  }   public void  boost ( Vector3  velocity){   if (transform.position==pos)
+  }   public void  boost ( Vector3  velocity){   if (transform.position==pos && rigidbody)
    {
     rigidbody.velocity=velocity;
     rigidbody.mass=300;

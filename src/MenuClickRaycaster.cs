@@ -2,7 +2,7 @@ using UnityEngine;
 using System;
 
 /// <summary>
-/// Start-new-game button; on iPhone it also casts a ray from the touch point each physics step.
+/// Start-new-game button; on iPhone a touch that begins over it clicks it through a ray.
 /// </summary>
 [System.Serializable]
 public class MenuClickRaycaster : MonoBehaviour {
@@ -18,7 +18,7 @@ public class MenuClickRaycaster : MonoBehaviour {
 		return;
 		Ray ray = menucam.ScreenPointToRay(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 100));
 		RaycastHit hit;
-		if(Physics.Raycast(ray, out hit))
+		if(Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit))
 		{
 			hit.collider.gameObject.SendMessage("click", SendMessageOptions.DontRequireReceiver);
 		}

@@ -23,7 +23,7 @@ public class Part : MonoBehaviour {
 				@event = true;
 			}
 		}else
-		if(!(MainScript.target.x <= min) && !(MainScript.target.x > max))
+		if(!(MainScript.target.x < min) && MainScript.target.x < max)
 		reset();
 	}
 	

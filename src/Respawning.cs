@@ -18,7 +18,7 @@ public class Respawning : MonoBehaviour{
    while (MainScript.death)
    {
     transform.RotateAround(MainScript.target,new Vector3(1,1,1),4);
-    yield return typeof(WaitForFixedUpdate);
+    yield return new WaitForFixedUpdate();
    }
    death=false;
   }   public void  FixedUpdate (){   if (MainScript.death && !death) StartCoroutine_Auto(   now());

@@ -20,8 +20,8 @@ public class SpinningBrick : MonoBehaviour{public  SpinningBrick(){}   public vo
     rigidbody.mass=1;
    }
   }   public void  brick (){StartCoroutine_Auto(   death());
-  }   public void  FixedUpdate (){   if (rotate) rigidbody.AddTorque(0,0,2.5f);
-  }   public void  boost ( Vector3  velocity){   if (transform.position==pos)
+  }   public void  FixedUpdate (){   if (rotate && rigidbody) rigidbody.AddTorque(0,0,2.5f);
+  }   public void  boost ( Vector3  velocity){   if (transform.position==pos && rigidbody)
    {
     rigidbody.velocity=velocity;
     rigidbody.mass=300;

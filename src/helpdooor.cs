@@ -3,6 +3,6 @@ using UnityEngine;
 public class helpdooor : MonoBehaviour{public  helpdooor(){}   public void  OnCollisionEnter (Collision hit){   if (hit.gameObject.layer==11)
    {
     Destroy(this.rigidbody);
-    transform.rotation=new Quaternion(0,0,0,0);
+    transform.rotation=Quaternion.identity;
    }
   }}

@@ -1,4 +1,4 @@
 using UnityEngine;
 [System.Serializable]
-public class reserrot : MonoBehaviour{public  reserrot(){}   public void  death (){   transform.rotation=new Quaternion(0,0,0,0);
+public class reserrot : MonoBehaviour{public  reserrot(){}   public void  death (){   transform.rotation=Quaternion.identity;
   }}

@@ -252,9 +252,10 @@ public class GameTests {
 		MouseAt(3, 3);
 		Frames(2);
 		MouseAt(0, 0);
+		Frames(1);
 		Assert.True(MainMenu.menu);
 		Assert.Null(GameObject.Find("Quit"));
-		Frames(1);
+		Click();
 		Assert.False(MainMenu.menu);
 	}
 
@@ -354,8 +355,8 @@ public class GameTests {
 		Until(() => ball.eremitter.maxEmission == 200);
 		Assert.False(ball.collider.enabled || ball.rigidbody.useGravity || ball.move || ball.trail.time != 0);
 		Assert.Equal(new Vector3(50, 5, 0), brick.transform.position);
-		Assert.Equal(new Quaternion(0, 0, 0, 0), wheel.rotation);
-		Assert.Equal(new Quaternion(0, 0, 0, 0), tool.transform.rotation);
+		Assert.Equal(Quaternion.identity, wheel.rotation);
+		Assert.Equal(Quaternion.identity, tool.transform.rotation);
 		Frames(10);
 		Assert.Equal(30, brick.rigidbody.mass);
 		Assert.True(circler.death && Vector3.Distance(circler.transform.position, MainScript.target) < 1.5f);
@@ -473,7 +474,7 @@ public class GameTests {
 		Assert.Equal(0.15f, climber.position.y, 3);
 		Assert.Equal(new Vector3(1.1f, 1.1f, 1.1f), big.localScale);
 		Assert.Equal(13, jumper.velocity.y);
-		Assert.True(door.rigidbody == null && door.transform.rotation.Equals(new Quaternion(0, 0, 0, 0)));
+		Assert.True(door.rigidbody == null && door.transform.rotation.Equals(Quaternion.identity));
 		Assert.NotEqual(0, Angle(spinner.transform));
 		Assert.True(still.velocity == new Vector3(0, 5, 0) && still.mass == 300);
 		Assert.Equal(Vector3.zero, pushed.velocity);
