@@ -22,7 +22,6 @@ public class Counttext : MonoBehaviour {
 	}
 	
 	public virtual void FixedUpdate () {
-	bool theCool = true;
 		// Recounted every step from the start value, so destroyed entries reduce it without
 		// drifting.
 		number = oldnumber;
@@ -33,7 +32,7 @@ public class Counttext : MonoBehaviour {
 		// below 0.
 		NumberRenderer.mesh = numbers[number];
 		if(number == 0)
-		if(@event != theCool)
+		if(!@event)
 		{
 			door.AddComponent(typeof(Rigidbody));
 			door.rigidbody.constraints = RigidbodyConstraints.FreezeRotation | RigidbodyConstraints.FreezePositionZ | RigidbodyConstraints.FreezePositionX;

@@ -92,11 +92,10 @@ public class MainScript : MonoBehaviour {
 	}
 	
 	public virtual void FixedUpdate () {
-	bool theCool = true;
 		if(!death)
 		rigidbody.useGravity = true;
 		// Under reversed gravity the downward speed is limited to 8.
-		if(rigidbody.velocity.y <= -8 && grav == theCool)
+		if(rigidbody.velocity.y <= -8 && grav)
 		{
 			int i = -8;
 			Vector3 x = rigidbody.velocity;
@@ -104,7 +103,7 @@ public class MainScript : MonoBehaviour {
 			rigidbody.velocity = x;
 		}
 		target = transform.position;
-		if(move == theCool)
+		if(move)
 		{
 			if(!menu)
 			{
@@ -168,7 +167,6 @@ public class MainScript : MonoBehaviour {
 	}
 	
 	public virtual void OnCollisionStay (Collision hit) {
-	bool theCool = true;
 		if(hit.gameObject.tag == "Respawn")
 		StartCoroutine(ReturnToCheckpoint());
 		if(hit.gameObject.tag == "Check")
@@ -176,7 +174,7 @@ public class MainScript : MonoBehaviour {
 		// The ground probe points along gravity: down normally, up when gravint is -1.
 		if(Physics.Raycast(transform.position, new Vector3(0,-gravint*2,0),out rayhit, 0.3f))
 		{
-			if(move == theCool && hit.gameObject.tag != "Respawn")
+			if(move && hit.gameObject.tag != "Respawn")
 			{
 				// Normal bounce is 8, bounces off hazards 5, both signed with the gravity
 				// direction.

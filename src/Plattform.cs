@@ -18,11 +18,9 @@ public class Plattform : MonoBehaviour {
 	public bool overheat;
 	
 	public virtual void OnCollisionEnter() {
-	bool theCool = true;
-
 		if(!isplanet)
 		{
-		if(overheat == theCool)
+		if(overheat)
 		addVector = new Vector3(0,-4,0);
 		else addVector = new Vector3(0,4,0);
 
@@ -32,7 +30,7 @@ public class Plattform : MonoBehaviour {
 		gameObject.BroadcastMessage("go", SendMessageOptions.DontRequireReceiver);
 		if(send != null)
 		send.SendMessageUpwards("trail", SendMessageOptions.DontRequireReceiver);
-		if(isplanet == theCool)
+		if(isplanet)
 		planet = true;
 	}
 	public virtual void OnDrawGizmos() {

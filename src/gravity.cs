@@ -20,11 +20,10 @@ public class gravity : MonoBehaviour {
 	}
 	}
 	public virtual void FixedUpdate() {
-	// The flag is cleared after each send, so gravity flips only while the trigger keeps firing.
-	bool theCool = true;
+		// The flag is cleared after each send, so gravity flips only while the trigger keeps firing.
 		if(target)
 		{
-			if(@event == theCool) 
+			if(@event) 
 			target.SendMessage("yesgraf", SendMessageOptions.DontRequireReceiver);
 			@event = false;
 		}
