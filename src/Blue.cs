@@ -10,16 +10,14 @@ public class Blue : MonoBehaviour {
 public virtual void FixedUpdate () {
 	if(MainScript.button == "red")
 	{
-		int i = 3;
-		Vector3 x = transform.position;
-		x.z = i;
-		transform.position = x;
+		Vector3 position = transform.position;
+		position.z = 3;
+		transform.position = position;
 	}else
 	{
-		int i = 0;
-		Vector3 x = transform.position;
-		x.z = i;
-		transform.position = x;
+		Vector3 position = transform.position;
+		position.z = 0;
+		transform.position = position;
 	}
 }
 }

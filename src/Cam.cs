@@ -12,37 +12,32 @@ public class Cam : MonoBehaviour {
 /// Holds x at -800 for three physics steps so the ball has time to be placed, then snaps to it.
 /// </summary>
 public virtual IEnumerator Start () {
-	int i = -800;
-	Vector3 x = transform.position;
-	x.x = i;
-	transform.position = x;
+	Vector3 position = transform.position;
+	position.x = -800;
+	transform.position = position;
 	yield return new WaitForFixedUpdate();
-	int i2 = -800;
-	Vector3 x2 = transform.position;
-	x2.x = i2;
-	transform.position = x2;
+	position = transform.position;
+	position.x = -800;
+	transform.position = position;
 
 	yield return new WaitForFixedUpdate();
 
-	int i3 = -800;
-	Vector3 x3 = transform.position;
-	x3.x = i3;
-	transform.position = x3;
+	position = transform.position;
+	position.x = -800;
+	transform.position = position;
 
 	yield return new WaitForFixedUpdate();
 
 
-	float i4 = MainScript.target.x;
-	Vector3 x4 = transform.position;
-	x4.x = i4;
-	transform.position = x4;
+	position = transform.position;
+	position.x = MainScript.target.x;
+	transform.position = position;
 }
 public virtual void Update () {
 	
 	// Moves a quarter of the remaining distance per frame, e.g. ball at 8, camera at 0 gives 2.
-	float i = (MainScript.target.x + transform.position.x*3)/4;
-	Vector3 x = transform.position;
-	x.x = i;
-	transform.position = x;
+	Vector3 position = transform.position;
+	position.x = (MainScript.target.x + transform.position.x*3)/4;
+	transform.position = position;
 }
 }

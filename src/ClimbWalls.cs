@@ -11,10 +11,9 @@ public virtual void FixedUpdate () {
 	
 	if(MainScript.target.y > transform.position.y)
 	{
-	float i = transform.position.y;
-	Vector3 x = transform.position;
-	x.y = i+0.015f;
-	transform.position = x;
+	Vector3 position = transform.position;
+	position.y += 0.015f;
+	transform.position = position;
 	}
 }
 }

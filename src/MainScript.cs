@@ -66,10 +66,9 @@ public class MainScript : MonoBehaviour {
 		// Resume one unit left of the saved checkpoint.
 		if(Application.loadedLevel == 0 && PlayerPrefs.GetFloat("checkpointx")!=0)
 		transform.position = new Vector3(PlayerPrefs.GetFloat("checkpointx")-1, PlayerPrefs.GetFloat("checkpointy"), 0);
-		float i = transform.position.y - 0.1f;
-		Vector3 x = transform.position;
-		x.y = i;
-		transform.position = x;
+		Vector3 position = transform.position;
+		position.y -= 0.1f;
+		transform.position = position;
 		if(Application.loadedLevel>0)
 		{
 			move = true;
@@ -82,10 +81,9 @@ public class MainScript : MonoBehaviour {
 		trail.time = 5;
 		// Only z stays locked, keeping the ball on the 2D plane.
 		rigidbody.constraints = RigidbodyConstraints.FreezePositionZ;  
-		int i2 = 1;
-		Vector3 x2 = rigidbody.velocity;
-		x2.x = i2;
-		rigidbody.velocity = x2;
+		Vector3 velocity = rigidbody.velocity;
+		velocity.x = 1;
+		rigidbody.velocity = velocity;
 
 		
 		
@@ -97,10 +95,9 @@ public class MainScript : MonoBehaviour {
 		// Under reversed gravity the downward speed is limited to 8.
 		if(rigidbody.velocity.y <= -8 && grav)
 		{
-			int i = -8;
-			Vector3 x = rigidbody.velocity;
-			x.y = i;
-			rigidbody.velocity = x;
+			Vector3 velocity = rigidbody.velocity;
+			velocity.y = -8;
+			rigidbody.velocity = velocity;
 		}
 		target = transform.position;
 		if(move)
@@ -109,33 +106,29 @@ public class MainScript : MonoBehaviour {
 			{
 				// Mouse offset from screen centre sets horizontal speed: 30 units across the
 				// screen, then clamped to ±4 below.
-				float i = ((Input.mousePosition.x - Screen.width * 0.5f) / Screen.width * 30);
-				Vector3 x = rigidbody.velocity;
-				x.x = i;
-				rigidbody.velocity = x;
+				Vector3 velocity = rigidbody.velocity;
+				velocity.x = (Input.mousePosition.x - Screen.width * 0.5f) / Screen.width * 30;
+				rigidbody.velocity = velocity;
 			}
 			else {
 			print("do");
 			// Menu mode steers toward a fixed screen point of the menu camera.
 			Vector3 vect = menucam.ScreenToWorldPoint(new Vector3(100,100,10));
-			float i = vect.x - transform.position.x;
-			Vector3 x = rigidbody.velocity;
-			x.x = i;
-			rigidbody.velocity = x;
+			Vector3 velocity = rigidbody.velocity;
+			velocity.x = vect.x - transform.position.x;
+			rigidbody.velocity = velocity;
 			}
 		if(rigidbody.velocity.x > 4)
 		{
-			int i = 4;
-			Vector3 x = rigidbody.velocity;
-			x.x = i;
-			rigidbody.velocity = x;
+			Vector3 velocity = rigidbody.velocity;
+			velocity.x = 4;
+			rigidbody.velocity = velocity;
 		}
 		if(rigidbody.velocity.x < -4)
 		{
-			int i = -4;
-			Vector3 x = rigidbody.velocity;
-			x.x = i;
-			rigidbody.velocity = x;
+			Vector3 velocity = rigidbody.velocity;
+			velocity.x = -4;
+			rigidbody.velocity = velocity;
 		}
 
 
@@ -146,10 +139,9 @@ public class MainScript : MonoBehaviour {
 		if(Application.loadedLevel == 0)
 		if(transform.position.x >= 3133&& !tostart)
 		{
-			float i = 3.2f;
-			Vector3 x = rigidbody.velocity;
-			x.x = i;
-			rigidbody.velocity = x;
+			Vector3 velocity = rigidbody.velocity;
+			velocity.x = 3.2f;
+			rigidbody.velocity = velocity;
 			print("hi");
 			checkpoint = new Vector3(-4.5f,4, 0);
 		}
@@ -178,16 +170,14 @@ public class MainScript : MonoBehaviour {
 			{
 				// Normal bounce is 8, bounces off hazards 5, both signed with the gravity
 				// direction.
-				int i = 8*gravint;
-				Vector3 x = rigidbody.velocity;
-				x.y = i;
-				rigidbody.velocity = x;
+				Vector3 velocity = rigidbody.velocity;
+				velocity.y = 8*gravint;
+				rigidbody.velocity = velocity;
 			}
 			else {
-				int i = 5*gravint;
-				Vector3 x = rigidbody.velocity;
-				x.y = i;
-				rigidbody.velocity = x;
+				Vector3 velocity = rigidbody.velocity;
+				velocity.y = 5*gravint;
+				rigidbody.velocity = velocity;
 			}
 		}
 	}
@@ -214,25 +204,17 @@ public class MainScript : MonoBehaviour {
 		while(Vector3.Distance(transform.position, checkpoint) >= 0.4f)
 		if(!tostart)
 		{
-			float i = checkpoint.y - transform.position.y;
-			Vector3 x = rigidbody.velocity;
-			x.y = i;
-			rigidbody.velocity = x;
-			float i2 = checkpoint.x - transform.position.x;
-			Vector3 x2 = rigidbody.velocity;
-			x2.x = i2;
-			rigidbody.velocity = x2;
+			Vector3 velocity = rigidbody.velocity;
+			velocity.y = checkpoint.y - transform.position.y;
+			velocity.x = checkpoint.x - transform.position.x;
+			rigidbody.velocity = velocity;
 			yield return new WaitForFixedUpdate();	
 		}else
 		{
-			float i = checkpoint.y - transform.position.y;
-			Vector3 x = rigidbody.velocity;
-			x.y = i;
-			rigidbody.velocity = x;
-			float i2 = checkpoint.x - transform.position.x;
-			Vector3 x2 = rigidbody.velocity;
-			x2.x = i2;
-			rigidbody.velocity = x2;
+			Vector3 velocity = rigidbody.velocity;
+			velocity.y = checkpoint.y - transform.position.y;
+			velocity.x = checkpoint.x - transform.position.x;
+			rigidbody.velocity = velocity;
 			// The long trip back to the start runs at 45% of that speed.
 			rigidbody.velocity = rigidbody.velocity*0.45f;
 			yield return new WaitForFixedUpdate();
@@ -268,10 +250,9 @@ public class MainScript : MonoBehaviour {
 		Physics.gravity = new Vector3(0,9.8f,0);
 		if(rigidbody.velocity.y <= -8)
 		{
-			int i = -8;
-			Vector3 x = rigidbody.velocity;
-			x.y = i;
-			rigidbody.velocity = x;
+			Vector3 velocity = rigidbody.velocity;
+			velocity.y = -8;
+			rigidbody.velocity = velocity;
 		}
 	}
 	
