@@ -25,8 +25,8 @@ public class Counttext : MonoBehaviour {
 		// Recounted every step from the start value, so destroyed entries reduce it without
 		// drifting.
 		number = oldnumber;
-		foreach(GameObject i in things)
-		if(i==null)
+		foreach(GameObject thing in things)
+		if(thing==null)
 		number--;
 		// number must stay within numbers; more entries in things than the start value would index
 		// below 0.

@@ -23,7 +23,7 @@ public class MainMenu : MonoBehaviour {
 		// Music survives scene loads, so only instantiate it when no earlier clone is present.
 		if(GameObject.Find("Music(Clone)")==null)
 		{
-			GameObject mus = Instantiate(music, Vector3.zero, Quaternion.identity) as GameObject;
+			Instantiate(music, Vector3.zero, Quaternion.identity);
 		}
 		menu = true;
 		// Waiting one physics step lets other scripts read menu = true before this object may be

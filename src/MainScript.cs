@@ -45,7 +45,6 @@ public class MainScript : MonoBehaviour {
 			if(Application.loadedLevel>0)
 			break;
 		}
-		Resolution[] resolutions = Screen.resolutions;
 		// Defaults (0, 5) are written only when a key is missing; x = 0 means no checkpoint
 		// elsewhere.
 		if(!PlayerPrefs.HasKey("checkpointx") || !PlayerPrefs.HasKey("checkpointy"))
@@ -150,11 +149,11 @@ public class MainScript : MonoBehaviour {
 	/// <summary>
 	/// Called by platforms on touch; saves the checkpoint at once so it survives quitting.
 	/// </summary>
-	public virtual void moving (Vector3 @object) {
-		checkpoint = @object;
+	public virtual void moving (Vector3 point) {
+		checkpoint = point;
 		move = true;
-		PlayerPrefs.SetFloat("checkpointx", @object.x);
-		PlayerPrefs.SetFloat("checkpointy", @object.y);
+		PlayerPrefs.SetFloat("checkpointx", point.x);
+		PlayerPrefs.SetFloat("checkpointy", point.y);
 		PlayerPrefs.Save();
 	}
 	
@@ -196,9 +195,9 @@ public class MainScript : MonoBehaviour {
 		tostart = true;
 		if(Application.loadedLevel != 0)
 		{
-			GameObject[] g = GameObject.FindGameObjectsWithTag("editor");
-			foreach(GameObject i2 in g)
-			i2.SendMessage("death", SendMessageOptions.DontRequireReceiver);
+			GameObject[] editors = GameObject.FindGameObjectsWithTag("editor");
+			foreach(GameObject editor in editors)
+			editor.SendMessage("death", SendMessageOptions.DontRequireReceiver);
 		}
 		// Velocity equals the remaining offset, so it slows as it nears; within 0.4 the trip ends.
 		while(Vector3.Distance(transform.position, checkpoint) >= 0.4f)
